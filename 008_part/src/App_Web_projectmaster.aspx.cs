@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using AjaxControlToolkit;
 
-public class Admin_AgentBreakMaster : MyDataPage
+public class Admin_ProjectMaster : MyDataPage
 {
     protected ImageButton imgBtnAdd;
     protected ImageButton imgBtnSave;
