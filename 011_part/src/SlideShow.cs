@@ -24,9 +24,9 @@ public class SlideShow : System.Web.Services.WebService
         AjaxControlToolkit.Slide[] objSlide = new AjaxControlToolkit.Slide[files.Length];
         for (int j = 0; j < files.Length; j++)
         {
-            // Splitting on backslash keeps only the file name, used both for the relative path and
-            // the caption.
-            string[] name = files[j].Split("\\".ToCharArray());
+            // Splitting on either path separator keeps only the file name, used both for the
+            // relative path and the caption.
+            string[] name = files[j].Split("\\/".ToCharArray());
             objSlide[j] = new AjaxControlToolkit.Slide("Images/" + name[name.Length - 1], name[name.Length - 1], "");
         }
         return objSlide;
