@@ -86,6 +86,9 @@ case "${1:-}" in
     install; build; database fresh
     dotnet build tests/Tests.csproj -nologo -v q
     serve
-    mono "$(find ~/.nuget/packages/xunit.runner.console/2.9.3 -name xunit.console.exe -path '*net472*')" tests/bin/Tests.dll -parallel none ;;
+    status=0
+    mono "$(find ~/.nuget/packages/xunit.runner.console/2.9.3 -name xunit.console.exe -path '*net472*')" tests/bin/Tests.dll -parallel none | tee "$RUN/tests.log" || status=$?
+    grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*' "$RUN/tests.log" | awk -F'[:,] *' '{ print $2 - $4 - $6 " passed, " $4 + $6 " failed" }'
+    exit $status ;;
   *) echo "usage: $0 start|test" >&2; exit 2 ;;
 esac
