@@ -30,6 +30,8 @@ public class LogEditorTests
         browser.Post("imgBtnSave", BreakRow(agent, "45"));
         Assert.Contains("alert('Record saved sucessfully!!')", browser.Html);
         Assert.Equal(30, Db.Scalar("SELECT datediff('minute', start_time, end_time) FROM ams_log WHERE user_id = @p0 AND log_date = '12/10/2026 10:15'", agent));
+        string id = Db.Scalar("SELECT ams_log_id FROM ams_log WHERE user_id = @p0", agent).ToString();
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM user_log WHERE user_id = 1 AND log_desc = @p0", "Log : " + id + " Added."));
 
         Open(browser, agent);
         Assert.Equal("45", browser.Selected("BreakMin"));

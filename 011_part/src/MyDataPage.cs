@@ -668,7 +668,7 @@ public class MyDataPage : System.Web.UI.Page
 
     public void WriteHtml(string PageName, string Content)
     {
-        string datapath = Server.MapPath("~" + "\\" + PageName.Replace("'", "").Replace(" ", "_") + ".aspx");
+        string datapath = Server.MapPath("~" + "/" + PageName.Replace("'", "").Replace(" ", "_") + ".aspx");
         string[] lines = { "<%@ Page Title='" + PageName + "' Language='C#' MasterPageFile='~/ProductMasterPage.master' AutoEventWireup='true' %>" + "<asp:Content ID='Content1' ContentPlaceHolderID='ContentPlaceHolder1' Runat='Server'> <div style='padding-left:5;padding-right:5'>" + Content + "</div></asp:Content> " };
 
 
@@ -678,7 +678,7 @@ public class MyDataPage : System.Web.UI.Page
     {
         if (Content == "")
             return;
-        string datapath = Server.MapPath("~" + "\\" + PageName.Replace("'", "").Replace(" ", "_") + ".aspx");
+        string datapath = Server.MapPath("~" + "/" + PageName.Replace("'", "").Replace(" ", "_") + ".aspx");
 
         string lines = "<%@ Page Title='" + PageName + "' Language='C#' MasterPageFile='~/ProductMasterPage.master' AutoEventWireup='true' %>" + "<asp:Content ID='Content1' ContentPlaceHolderID='ContentPlaceHolder1' Runat='Server'><table height='100%'><tr><td> <div >" + Content + "</div></td></tr><tr><td></td></tr> ";
 
