@@ -2,7 +2,6 @@
 // with the members its code calls or its markup sets. Tabs really switch; the extenders add
 // client behaviour only, so here they render nothing.
 using System;
-using System.ComponentModel;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
