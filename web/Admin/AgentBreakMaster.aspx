@@ -3,7 +3,7 @@
 <asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate>
 <div>
     <asp:ImageButton ID="imgBtnAdd" runat="server" AlternateText="Add" OnClick="imgBtnAdd_Click" />
-    <asp:ImageButton ID="imgBtnSave" runat="server" AlternateText="Save" ValidationGroup="Entry" OnClick="imgBtnSave_Click" />
+    <asp:ImageButton ID="imgBtnSave" runat="server" AlternateText="Save" CausesValidation="false" OnClientClick="if (!Page_ClientValidate('Entry')) return false;" OnClick="imgBtnSave_Click" />
     <asp:ImageButton ID="imgBtnCancel" runat="server" AlternateText="Cancel" OnClick="imgBtnCancel_Click" />
     <asp:ImageButton ID="imgBtnDelete" runat="server" AlternateText="Delete" OnClientClick="return confirm('Delete this record?');" OnClick="imgBtnDelete_Click" />
     <asp:ImageButton ID="imgBtnFirst" runat="server" AlternateText="First" OnClick="imgBtnFirst_Click" />
