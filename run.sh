@@ -62,7 +62,8 @@ http {
   }
 }
 EOF
-  MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$ROOT/web" /socket=tcp:127.0.0.1:9000 >"$RUN/logs/mono.log" 2>&1 &
+  # web.config's empty culture leaves the process's: the invariant one, whatever the caller's locale.
+  LC_ALL=C.UTF-8 MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$ROOT/web" /socket=tcp:127.0.0.1:9000 >"$RUN/logs/mono.log" 2>&1 &
   PIDS+=($!)
   nginx -c "$RUN/nginx.conf" -p "$RUN" &
   PIDS+=($!)

@@ -29,6 +29,8 @@ public class LogEditorTests
         Assert.Equal("Add", browser.Text("lblMode"));
         browser.Post("imgBtnSave", BreakRow(agent, "45"));
         Assert.Contains("alert('Record saved sucessfully!!')", browser.Html);
+        Assert.Equal(agent.ToString(), browser.Selected("User_Name"));
+        Assert.Equal("45", browser.Selected("BreakMin"));
         Assert.Equal(30, Db.Scalar("SELECT datediff('minute', start_time, end_time) FROM ams_log WHERE user_id = @p0 AND log_date = '12/10/2026 10:15'", agent));
         string id = Db.Scalar("SELECT ams_log_id FROM ams_log WHERE user_id = @p0", agent).ToString();
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM user_log WHERE user_id = 1 AND log_desc = @p0", "Log : " + id + " Added."));
@@ -42,6 +44,24 @@ public class LogEditorTests
         browser.Post("imgBtnDelete");
         Assert.Contains("alert('Record deleted successfully!!')", browser.Html);
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM ams_log WHERE user_id = @p0", agent));
+    }
+
+    [Theory]
+    [InlineData("AddLog.aspx")]
+    [InlineData("AgentBreakMaster.aspx")]
+    public void AnAfternoonRowOpenedAndSavedKeepsItsTimes(string page)
+    {
+        int agent;
+        Db.Agent(out agent);
+        Db.Scalar("INSERT INTO ams_log (log_date, user_id, userstate, break_id, start_time, end_time) VALUES ('12/13/2026 14:05', @p0, 'BREAK', @p1, '12/13/2026 14:05', '12/13/2026 22:25')",
+            agent, Db.Scalar("SELECT break_id FROM agent_break_master WHERE break_name = 'Tea'"));
+        var browser = new Browser().LogIn("admin", "admin");
+        browser.Get("Admin/" + page);
+        Open(browser, agent);
+        Assert.Equal("22", browser.Selected("BreakHR"));
+        browser.Post("imgBtnSave");
+        Assert.Contains("alert('Record saved sucessfully!!')", browser.Html);
+        Assert.Equal("14:05-22:25", Db.Scalar("SELECT to_char(start_time, 'HH24:MI-') || to_char(end_time, 'HH24:MI') FROM ams_log WHERE user_id = @p0", agent));
     }
 
     [Theory]
@@ -89,7 +109,7 @@ public class LogEditorTests
         Assert.Contains("alert('No Record Found.')", browser.Html);
 
         browser.Post("SearchBtn", "From_Date=12/10/2026", "To_Date=12/11/2026", "Search_User=" + agent);
-        Match edit = Regex.Match(browser.Html, "__doPostBack\\(&#39;([^&]*dgvSearchGrid[^&]*)&#39;[^<]*</a></td><td>(\\d+)</td><td>" + id + "</td><td>[^<]*</td><td>BREAK</td><td>12/10/2026 10:15:00 AM</td>");
+        Match edit = Regex.Match(browser.Html, "__doPostBack\\(&#39;([^&]*dgvSearchGrid[^&]*)&#39;[^<]*</a></td><td>(\\d+)</td><td>" + id + "</td><td>[^<]*</td><td>BREAK</td><td>12/10/2026 10:15:00</td>");
         Assert.True(edit.Success, browser.Html);
 
         browser.Post("__EVENTTARGET=" + edit.Groups[1].Value);
@@ -110,7 +130,7 @@ public class LogEditorTests
         Assert.Contains("PrintOpen()", browser.Html);
         Assert.Contains("function PrintOpen()", browser.Html);
         browser.Get("Admin/Print.aspx");
-        Assert.Contains("<td>LOGIN</td><td>12/9/2026 9:00:00 AM</td>", browser.Html);
+        Assert.Contains("<td>LOGIN</td><td>12/09/2026 09:00:00</td>", browser.Html);
         Assert.DoesNotContain(">Edit<", browser.Html);
         browser.Get("Admin/AddLog.aspx");
         browser.Post("SearchBtn", "Search_User=" + agent);

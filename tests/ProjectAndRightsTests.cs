@@ -69,6 +69,19 @@ public class AccessRightsTests
     }
 
     [Fact]
+    public void VisitorWithoutSessionGetsLoginMessageOrUnauthorize()
+    {
+        var browser = new Browser();
+        browser.Get("Admin/Left.aspx");
+        Assert.EndsWith("/Admin/LoginMessage.aspx", browser.Url.AbsolutePath);
+        foreach (string page in new[] { "AddLog.aspx", "AgentBreakMaster.aspx", "projectmaster.aspx", "LiveMonitor.aspx" })
+        {
+            browser.Get("Admin/" + page);
+            Assert.EndsWith("/unauthorize.aspx", browser.Url.AbsolutePath);
+        }
+    }
+
+    [Fact]
     public void RightsGateAddSaveAndDelete()
     {
         int id;

@@ -126,7 +126,7 @@ public partial class AddLog_Admin : MyDataPage
                 currentPosition = FunctionClassObj.ExecuteScalar("SELECT row_no FROM (SELECT *,row_number() Over (Order By " + TableOrderBy + ") AS row_no FROM " + TableName + ") AS " + TableName + " WHERE AMS_Log_ID='" + lblUniqueId.Text + "'");
                 lblCurrentPosition.Text = Convert.ToString(currentPosition);
                 lblMode.Text = "Edit";
-                GetData();
+                base.GetData();
                 DisplayData();
                 break;
             case "Cancel":

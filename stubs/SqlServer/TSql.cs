@@ -96,6 +96,8 @@ namespace SqlServerStandIn
                 string up = k.Up, text = k.Text;
                 if (k.Text[0] == '[') text = "\"" + k.Text.Substring(1, k.Text.Length - 2) + "\"";
                 else if (up == "ISNULL") text = "COALESCE";
+                // Typed as text, an empty string compared with a number meets compat.sql's operators (read as 0).
+                else if (text == "''" && i > from && (t[i - 1].Text == "=" || t[i - 1].Text == "<>" || t[i - 1].Text == "!=")) text = "''::text";
                 else if (up == "CONVERT" && Next(t, i, "("))
                 {
                     int close = Close(t, i + 1);

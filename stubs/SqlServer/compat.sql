@@ -64,6 +64,13 @@ CREATE FUNCTION tsql_like(int, text) RETURNS boolean LANGUAGE sql IMMUTABLE AS '
 CREATE OPERATOR ~~ (LEFTARG = int, RIGHTARG = text, FUNCTION = tsql_like);
 CREATE OPERATOR ~~ (LEFTARG = bigint, RIGHTARG = text, FUNCTION = tsql_like);
 
+-- A string compared with a number is read as a number, an empty one as 0.
+CREATE FUNCTION tsql_int(text) RETURNS int LANGUAGE sql IMMUTABLE AS $$SELECT COALESCE(NULLIF(btrim($1), ''), '0')::int$$;
+CREATE FUNCTION tsql_int_eq(int, text) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT $1 = tsql_int($2)';
+CREATE FUNCTION tsql_int_ne(int, text) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT $1 <> tsql_int($2)';
+CREATE OPERATOR = (LEFTARG = int, RIGHTARG = text, FUNCTION = tsql_int_eq);
+CREATE OPERATOR <> (LEFTARG = int, RIGHTARG = text, FUNCTION = tsql_int_ne);
+
 -- ENCRYPTBYPASSPHRASE / DECRYPTBYPASSPHRASE: NULL for a wrong passphrase.
 CREATE FUNCTION encryptbypassphrase(text, text) RETURNS bytea LANGUAGE sql AS
   $$SELECT pgp_sym_encrypt_bytea(convert_to($2, 'UTF8'), $1)$$;
