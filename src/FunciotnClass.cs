@@ -53,9 +53,9 @@ public class FunciotnClass
         return Run(sql, command => command.ExecuteNonQuery());
     }
 
-    public int ExecuteScalar(string sql)
+    public int ExecuteScalar(string sql, params object[] values)
     {
-        object value = Run(sql, command => command.ExecuteScalar());
+        object value = Run(sql, command => command.ExecuteScalar(), values);
         return value == null || value == DBNull.Value ? 0 : Convert.ToInt32(value);
     }
 

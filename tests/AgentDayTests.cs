@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -93,5 +94,20 @@ public class AgentDayTests
         browser.Get("Admin/home.aspx");
         Assert.EndsWith("/LoginMessage.aspx", browser.Url.AbsolutePath);
         Assert.Contains("log in", browser.Html);
+    }
+
+    [Fact]
+    public void LogOutAfterTheSessionIsLostStillSignsOut()
+    {
+        int id;
+        var browser = new Browser().LogIn(Db.Agent(out id), "pw");
+        var site = new System.Uri(Browser.Site);
+        // The forms ticket's cookie: .ASPXAUTH on .NET, .MONOAUTH on Mono.
+        System.Func<bool> signedIn = () => browser.Cookies.GetCookies(site).Cast<System.Net.Cookie>().Any(c => c.Name.EndsWith("AUTH"));
+        Assert.True(signedIn());
+        browser.Cookies.GetCookies(site)["ASP.NET_SessionId"].Expired = true;
+        browser.Get("logout.aspx");
+        Assert.EndsWith("/login.aspx", browser.Url.AbsolutePath.ToLower());
+        Assert.False(signedIn());
     }
 }

@@ -10,10 +10,12 @@ using Npgsql;
 public class Browser
 {
     public const string Site = "http://127.0.0.1:8080/";
-    readonly HttpClient http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() }) { BaseAddress = new Uri(Site) };
+    public readonly CookieContainer Cookies = new CookieContainer();
+    readonly HttpClient http;
 
     public Browser()
     {
+        http = new HttpClient(new HttpClientHandler { CookieContainer = Cookies }) { BaseAddress = new Uri(Site) };
         http.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36");
     }
     public string Html = "";

@@ -10,7 +10,7 @@ public class LogEditorTests
     }
 
     // Lists the agent's rows with the date/user search and opens the row with Edit.
-    static void Open(Browser browser, int agent)
+    internal static void Open(Browser browser, int agent)
     {
         browser.Post("SearchBtn", "Search_User=" + agent);
         browser.Post("__EVENTTARGET=" + Regex.Match(browser.Html, "__doPostBack\\(&#39;([^&]*dgvSearchGrid[^&]*)&#39;").Groups[1].Value);
@@ -101,6 +101,7 @@ public class LogEditorTests
 
         browser.Post("BtnSearch", "ddSearch=nUser_ID", "Search_Opr1==", "txtSearch=" + agent, "ddSearch1=sUserState", "Search_Opr2=Like", "txtSearch1=rea");
         Assert.Matches("<td>" + id + "</td><td>" + agent + "</td><td>BREAK</td>", browser.Html);
+        Assert.Equal(agent.ToString(), browser.Selected("User_Name"));
         browser.Post("BtnSearch", "ddSearch=nAMS_LOG_ID", "Search_Opr1=End With", "txtSearch=" + id.Substring(id.Length - 1), "ddSearch1=--Select--");
         Assert.Contains("<td>" + id + "</td>", browser.Html);
         browser.Post("BtnSearch", "ddSearch=nUser_ID", "Search_Opr1==", "txtSearch=abc");
@@ -108,7 +109,9 @@ public class LogEditorTests
         browser.Post("BtnSearch", "ddSearch=sUserState", "Search_Opr1==", "txtSearch=nothing");
         Assert.Contains("alert('No Record Found.')", browser.Html);
 
-        browser.Post("SearchBtn", "From_Date=12/10/2026", "To_Date=12/11/2026", "Search_User=" + agent);
+        browser.Post("SearchBtn", "From_Date=", "To_Date=12/10/2026", "Search_User=" + agent);
+        Assert.Contains("<td>" + id + "</td>", browser.Html);
+        browser.Post("SearchBtn", "From_Date=12/10/2026", "To_Date=01/05/2027", "Search_User=" + agent);
         Match edit = Regex.Match(browser.Html, "__doPostBack\\(&#39;([^&]*dgvSearchGrid[^&]*)&#39;[^<]*</a></td><td>(\\d+)</td><td>" + id + "</td><td>[^<]*</td><td>BREAK</td><td>12/10/2026 10:15:00</td>");
         Assert.True(edit.Success, browser.Html);
 
@@ -143,8 +146,10 @@ public class LogEditorTests
 
 public class NavigationTests
 {
-    [Fact]
-    public void FirstPreviousNextAndLastFollowLogDate()
+    [Theory]
+    [InlineData("AddLog.aspx")]
+    [InlineData("AgentBreakMaster.aspx")]
+    public void FirstPreviousNextAndLastFollowLogDate(string page)
     {
         int agent;
         Db.Agent(out agent);
@@ -152,7 +157,8 @@ public class NavigationTests
         foreach (string date in new[] { "01/01/1990 08:00", "01/02/1990 08:00", "01/01/2090 08:00", "01/02/2090 08:00" })
             Db.Scalar("INSERT INTO ams_log (log_date, user_id, userstate, break_id, start_time, end_time) VALUES (@p0::timestamp, @p1, 'LOGIN', 0, @p0::timestamp, @p0::timestamp)", date, agent);
         var browser = new Browser().LogIn("admin", "admin");
-        browser.Get("Admin/AddLog.aspx");
+        browser.Get("Admin/" + page);
+        LogEditorTests.Open(browser, agent);
         browser.Post("imgBtnFirst");
         Assert.Equal("01/01/1990", Value(browser, "Log_Time"));
         browser.Post("imgBtnNext");

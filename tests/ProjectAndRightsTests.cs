@@ -25,20 +25,21 @@ public class ProjectTests
         Assert.True(edit.Success);
         browser.Post("__EVENTTARGET=" + edit.Groups[1].Value);
         Assert.Contains("value=\"" + name + "\"", browser.Html);
-        browser.Post("imgBtnSave", "Project_Name=" + name + " B", "IsActive=");
-        Assert.Equal(false, Db.Scalar("SELECT isactive FROM project_master WHERE project_name = @p0", name + " B"));
+        browser.Post("imgBtnSave", "Project_Name=" + name + " B's", "IsActive=");
+        Assert.Equal(false, Db.Scalar("SELECT isactive FROM project_master WHERE project_name = @p0", name + " B's"));
+        Assert.Contains("value=\"" + name + " B&#39;s\"", browser.Html);
 
         browser.Post("BtnSearch", "ddSearch=sProject_Name", "Search_Opr1=Start With", "txtSearch=" + name.Substring(0, 12));
         browser.Post("printWord");
         Assert.Equal("AgentBreakMaster.doc", browser.Response.Content.Headers.ContentDisposition.FileName);
-        Assert.Contains("<td>" + name + " B</td>", browser.Html);
+        Assert.Contains("<td>" + name + " B", browser.Html);
 
         browser.Get("Admin/projectmaster.aspx");
         browser.Post("__EVENTTARGET=TabContainer1|1");
-        browser.Post("__EVENTTARGET=" + Regex.Match(browser.Html, "__doPostBack\\(&#39;([^&]*dgvSearchGrid[^&]*)&#39;[^<]*</a></td><td>\\d+</td><td>\\d+</td><td>" + name + " B</td>").Groups[1].Value);
+        browser.Post("__EVENTTARGET=" + Regex.Match(browser.Html, "__doPostBack\\(&#39;([^&]*dgvSearchGrid[^&]*)&#39;[^<]*</a></td><td>\\d+</td><td>\\d+</td><td>" + name + " B[^<]*</td>").Groups[1].Value);
         browser.Post("imgBtnDelete");
         Assert.Contains("alert('Record deleted successfully!!')", browser.Html);
-        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM project_master WHERE project_name = @p0", name + " B"));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM project_master WHERE project_name = @p0", name + " B's"));
     }
 }
 
@@ -102,5 +103,12 @@ public class AccessRightsTests
             Assert.Contains("alert('Access Denied.')", browser.Html);
         }
         Assert.Equal(projects, Db.Scalar("SELECT count(*) FROM project_master"));
+
+        Db.Scalar("UPDATE rights_master SET form_insert = true WHERE user_id = @p0", id);
+        browser.Get("Admin/projectmaster.aspx");
+        browser.Post("imgBtnAdd");
+        browser.Post("imgBtnSave", "Project_Name=Added by " + agent);
+        Assert.Contains("alert('Record saved sucessfully!!')", browser.Html);
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM project_master WHERE project_name = @p0", "Added by " + agent));
     }
 }

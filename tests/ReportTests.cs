@@ -82,6 +82,24 @@ public class ReportTests
     }
 
     [Fact]
+    public void MonthlyReportOfAnEarlierYearKeepsToItsMonthAndNameWithApostrophe()
+    {
+        int agent;
+        string name = Db.Agent(out agent, project: "Year " + System.DateTime.Now.Ticks) + "'s";
+        Db.Scalar("UPDATE user_master SET user_name = @p1 WHERE user_id = @p0", agent, name);
+        Log(agent, "LOGIN", "11/10/2025 09:00");
+        Log(agent, "LOGOUT", "11/10/2025 17:00");
+        Log(agent, "LOGIN", "11/10/2026 09:00");
+        Log(agent, "LOGOUT", "11/10/2026 12:00");
+        string table = Table(Report("Monthly", "11/10/2025", agent.ToString()), name);
+        Assert.Contains("Date : November 2025", table);
+        Assert.Contains("<td>Monday</td><td>10-Nov-2025</td><td>09:00</td><td>17:00</td><td>0</td><td>8.00</td>", table);
+        Assert.Contains("<td>Sunday</td><td>30-Nov-2025</td>", table);
+        Assert.DoesNotContain("-2026", table);
+        Assert.Contains("<td>Total hours</td><td>&nbsp;</td><td>&nbsp;</td><td>&nbsp;</td><td>&nbsp;</td><td>8.00</td>", table);
+    }
+
+    [Fact]
     public void LiveMonitorListsTodaysAgentsWithoutAdministrator()
     {
         int agent;

@@ -81,7 +81,7 @@ namespace ASP {
                     sQuery = sQuery + " SELECT CONVERT(DATETIME,CAST(MONTH('" + sFromDate + "') AS VARCHAR) + '/' + '01/' +  + CAST(YEAR('" + sFromDate + "') AS VARCHAR)) DateOne,USER_NAME,User_Id,Project_ID FROM USER_MASTER WHERE " +
                         "USER_ID<>1   " +
                         "UNION ALL " +
-                        "SELECT DateOne + 1,USER_NAME,User_Id,Project_ID FROM CTE  WHERE DateOne + 1 <= GETDATE())";
+                        "SELECT DateOne + 1,USER_NAME,User_Id,Project_ID FROM CTE  WHERE DateOne + 1 <= GETDATE() AND MONTH(DateOne + 1) = MONTH(DateOne))";
                 }
                 sQuery = sQuery + " SELECT CTE.User_Name,CTE.Project_Id,CTE.USER_ID,DATENAME(WEEKDAY,MAX(cte.DateOne)) WeekDays, DATEPART(" + (Request.QueryString["Type"].ToString() == "Weekly" ? "DW" : "DAY") + ", MAX(cte.DateOne)) dateDay, REPLACE(CONVERT(VARCHAR,cte.DateOne,106),' ','-')[DATE], DatePart(WEEK,MAX(cte.DateOne)) WeekNo,DatePart(MONTH,MAX(cte.DateOne)) MonthNo, ISNULL(CONVERT(VARCHAR(5),MIN(CASE WHEN UserState='LOGIN' THEN Start_time END),108),'0:00') Login_Time, ISNULL(CONVERT(VARCHAR(5),CASE WHEN MIN(CASE WHEN UserState='LOGIN' THEN Start_time END)IS NOT NULL AND MAX(CASE WHEN UserState='LOGOUT' THEN Start_time END) IS NULL THEN '12/12/2000 20:00' ELSE MAX(CASE WHEN UserState='LOGOUT' THEN Start_time END)END,108),'0:00') Logout_Time, CONVERT(DECIMAL(10,2),ISNULL(SUM(CASE WHEN UserState= 'Break' THEN Datediff(MINUTE,Start_time,End_Time) ELSE 0 END),0)) Break_Time , CONVERT(DECIMAL(10,2),ISNULL(datediff(MINUTE,MIN(CASE WHEN UserState='LOGIN' THEN Start_time END),CASE WHEN MIN(CASE WHEN UserState='LOGIN' THEN Start_time END) IS NOT NULL AND  MAX(CASE WHEN UserState='LOGOUT' THEN Start_time END) IS NULL THEN CONVERT(VARCHAR,(MIN(CASE WHEN UserState='LOGIN' THEN Start_time END)),110)+' 20:00' ELSE MAX(CASE WHEN UserState='LOGOUT' THEN Start_time END) END),0) -SUM(CASE WHEN UserState= 'Break' THEN Datediff(MINUTE,Start_time,End_Time) ELSE 0 END)) LoginMinute, CONVERT(DECIMAL(10,2),ISNULL(datediff(MINUTE,MIN(CASE WHEN UserState='LOGIN' THEN Start_time END),CASE WHEN MIN(CASE WHEN UserState='LOGIN' THEN Start_time END) IS NOT NULL AND  MAX(CASE WHEN UserState='LOGOUT' THEN Start_time END) IS NULL THEN CONVERT(VARCHAR,(MIN(CASE WHEN UserState='LOGIN' THEN Start_time END)),110)+' 20:00' ELSE MAX(CASE WHEN UserState='LOGOUT' THEN Start_time END) END),0) -SUM(CASE WHEN UserState= 'Break' THEN Datediff(MINUTE,Start_time,End_Time) ELSE 0 END)) LoginMinute1  FROM CTE  LEFT JOIN ( " +
                 " SELECT ams_log.*,UM.PRoject_Id,UM.USER_NAME FROM ams_log  LEFT JOIN USER_MASTER UM ON ams_log.User_Id = UM.User_Id " +
@@ -119,14 +119,14 @@ namespace ASP {
             MyTable.BackColor = System.Drawing.Color.White;
             for (int i = 0; dtUser.Rows.Count > i; i++)
             {
-                dtMain = FunctionClassObj.FilterRecords(dt, "User_Name='" + dtUser.Rows[i]["User_Name"].ToString() + "'");
+                dtMain = FunctionClassObj.FilterRecords(dt, "User_Name='" + dtUser.Rows[i]["User_Name"].ToString().Replace("'", "''") + "'");
                 if (dtMain.Rows.Count > 0)
                 {
                     for (int k = 0; dtMain.Rows.Count > k; k++)
                    {
                        if (dtMain.Rows[k]["Date"].ToString() == DateTime.Now.ToString("dd-MMM-yyyy"))
                        {
-                           if (DateTime.Now < Convert.ToDateTime(DateTime.Now.ToString("MM/dd/yyyy") + " 20:00:00") && dtMain.Rows[k]["Logout_Time"].ToString() == "20:00")
+                           if (DateTime.Now < Convert.ToDateTime(DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + " 20:00:00", System.Globalization.CultureInfo.InvariantCulture) && dtMain.Rows[k]["Logout_Time"].ToString() == "20:00")
                            {
                                dtMain.Rows[k]["Logout_Time"] = "0:00";
                                dtMain.Rows[k]["LoginMinute"] = 0;

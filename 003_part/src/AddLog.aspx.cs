@@ -97,7 +97,7 @@ public partial class AddLog_Admin : MyDataPage
                 }
                 break;
             case "Save":
-                if (lblEditRight.Text == "False")
+                if ((lblMode.Text == "Add" ? lblAddRight : lblEditRight).Text == "False")
                 {
                     DisplayError("Access Denied.");
                     return;
@@ -263,7 +263,7 @@ public partial class AddLog_Admin : MyDataPage
                         currentPosition = Convert.ToInt32(lblCurrentPosition.Text);
                         GetData();
                         DisplayData();
-                        txtSearch.Focus();
+                        txtSearch1.Focus();
                         return;
                     }
                     else if (Search_Opr2.SelectedValue == "Start With")
@@ -300,8 +300,8 @@ public partial class AddLog_Admin : MyDataPage
     {
         if (e.CommandName == "Edit")
         {
-            lblCurrentPosition.Text = e.Item.Cells[2].Text;
-            currentPosition = Convert.ToInt32(lblCurrentPosition.Text);
+            currentPosition = FunctionClassObj.ExecuteScalar("SELECT row_no FROM (SELECT AMS_Log_ID,row_number() Over (Order By " + TableOrderBy + ") AS row_no FROM " + TableName + ") AS " + TableName + " WHERE AMS_Log_ID=@p0", Convert.ToInt32(e.Item.Cells[2].Text));
+            lblCurrentPosition.Text = Convert.ToString(currentPosition);
             GetData();
             DisplayData();
             TabContainer1.ActiveTabIndex = 0;
@@ -348,11 +348,11 @@ public partial class AddLog_Admin : MyDataPage
     {
         string condition = "";
         if (From_Date.Text != "" && To_Date.Text != "")
-            condition += " AND Start_Time>='" + FunctionClassObj.DateToMDYDate(From_Date.Text).Replace("'", "''") + "' AND Start_Time <='" + FunctionClassObj.DateToMDYDate(To_Date.Text).Replace("'", "''") + "'";
+            condition += " AND Start_Time>='" + FunctionClassObj.DateToMDYDate(From_Date.Text).Replace("'", "''") + "' AND Convert(date,Start_Time) <='" + FunctionClassObj.DateToMDYDate(To_Date.Text).Replace("'", "''") + "'";
         else if (From_Date.Text != "")
             condition += " AND Start_Time>='" + FunctionClassObj.DateToMDYDate(From_Date.Text).Replace("'", "''") + "'";
         else if (To_Date.Text != "")
-            condition += " AND Start_Time<='" + FunctionClassObj.DateToMDYDate(To_Date.Text).Replace("'", "''") + "'";
+            condition += " AND Convert(date,Start_Time)<='" + FunctionClassObj.DateToMDYDate(To_Date.Text).Replace("'", "''") + "'";
 
         if (Search_User.SelectedIndex > 0)
             condition += " AND UM.User_ID ="+Search_User.SelectedValue;
@@ -380,7 +380,7 @@ public partial class AddLog_Admin : MyDataPage
             sqlCmd += TableQuery;
         else
             sqlCmd += "SELECT *,Convert(int, time_stamp) as row_id, row_number() over (order by " + TableOrderBy + ") as row_no from " + TableName;
-        sqlCmd += ") as " + TableName + " where Ams_Log_id = " + currentPosition.ToString();
+        sqlCmd += ") as " + TableName + " where row_no = " + currentPosition.ToString();
         dtMain = FunctionClassObj.GetData(sqlCmd);
         if (dtMain.Rows.Count > 0)
             rowId = Convert.ToInt32(dtMain.Rows[0]["row_id"].ToString());

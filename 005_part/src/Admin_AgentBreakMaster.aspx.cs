@@ -124,7 +124,7 @@ public partial class Admin_AgentBreakMaster : MyDataPage
                         }
                         else
                         {
-                            dtTemp = FunctionClassObj.GetData("SELECT MAX(Row_No) FROM (SELECT Row_Number() OVER (ORDER BY " + TableOrderBy + ") AS Row_No FROM " + TableName + ") AS " + TableName + "");
+                            dtTemp = FunctionClassObj.GetData("SELECT MAX(Row_No) FROM (SELECT Row_Number() OVER (ORDER BY " + TableOrderBy + ") AS Row_No FROM " + TableName + " WHERE User_Id<>1) AS " + TableName + "");
                             if (dtTemp.Rows[0][0].ToString() == DBNull.Value.ToString())
                             {
                                 currentPosition = 1;
@@ -155,7 +155,7 @@ public partial class Admin_AgentBreakMaster : MyDataPage
                     //before saving start
                     #region "Before Saving"
                     //save authority check
-                    if (lblEditRight.Text == "False")
+                    if ((lblMode.Text == "Add" ? lblAddRight : lblEditRight).Text == "False")
                     {
                         DisplayError("Access Denied.");
                         return;
@@ -182,7 +182,7 @@ public partial class Admin_AgentBreakMaster : MyDataPage
                         this.AddUserLog("Log : " + lblUniqueId.Text + " Edited.");
                     }
                     DisplayMessage("Record saved sucessfully!!");
-                    currentPosition = FunctionClassObj.ExecuteScalar("SELECT row_no FROM (SELECT *,row_number() Over (Order By " + TableOrderBy + ") AS row_no FROM " + TableName + ") AS " + TableName + " WHERE AMS_Log_ID='" + lblUniqueId.Text + "'");
+                    currentPosition = FunctionClassObj.ExecuteScalar("SELECT row_no FROM (SELECT *,row_number() Over (Order By " + TableOrderBy + ") AS row_no FROM " + TableName + " WHERE User_Id<>1) AS " + TableName + " WHERE AMS_Log_ID='" + lblUniqueId.Text + "'");
                     lblCurrentPosition.Text = Convert.ToString(currentPosition);
                     lblMode.Text = "Edit";
                     #endregion
@@ -233,7 +233,7 @@ public partial class Admin_AgentBreakMaster : MyDataPage
                 }
             case "Last":
                 {
-                    dtTemp = FunctionClassObj.GetData("select max(row_no) from (select row_number() over (order by " + TableOrderBy + ") as row_no from " + TableName + ") as " + TableName);
+                    dtTemp = FunctionClassObj.GetData("select max(row_no) from (select row_number() over (order by " + TableOrderBy + ") as row_no from " + TableName + " WHERE User_Id<>1) as " + TableName);
                     if (dtTemp.Rows[0][0].ToString() == DBNull.Value.ToString())
                     {
                         ClearData();
@@ -407,7 +407,7 @@ public partial class Admin_AgentBreakMaster : MyDataPage
             }
 
             string strSql;
-            strSql = "SELECT * FROM (SELECT row_number() OVER (ORDER BY " + TableOrderBy + ") SrNo, " + ColumnList + " FROM " + TableName + ") " + TableName + "";
+            strSql = "SELECT * FROM (SELECT row_number() OVER (ORDER BY " + TableOrderBy + ") SrNo, " + ColumnList + " FROM " + TableName + " WHERE User_Id<>1) " + TableName + "";
 
             if (txtSearch.Text != string.Empty && ddSearch.SelectedValue != "--Select--")
             {
@@ -447,7 +447,7 @@ public partial class Admin_AgentBreakMaster : MyDataPage
                             currentPosition = Convert.ToInt32(lblCurrentPosition.Text);
                             GetData();
                             DisplayData();
-                            txtSearch.Focus();
+                            txtSearch1.Focus();
                             return;
                         }
                     }
@@ -493,8 +493,8 @@ public partial class Admin_AgentBreakMaster : MyDataPage
     {
         if (e.CommandName == "Edit")
         {
-            lblCurrentPosition.Text = e.Item.Cells[2].Text;
-            currentPosition = Convert.ToInt32(lblCurrentPosition.Text);
+            currentPosition = FunctionClassObj.ExecuteScalar("SELECT row_no FROM (SELECT AMS_Log_ID,row_number() Over (Order By " + TableOrderBy + ") AS row_no FROM " + TableName + " WHERE User_Id<>1) AS " + TableName + " WHERE AMS_Log_ID=@p0", Convert.ToInt32(e.Item.Cells[2].Text));
+            lblCurrentPosition.Text = Convert.ToString(currentPosition);
             GetData();
             DisplayData();
             lblMode.Text = "Edit";
@@ -558,11 +558,11 @@ public partial class Admin_AgentBreakMaster : MyDataPage
         string WhereCondition = "";
          string SQL;
         if (From_Date.Text != "" && To_Date.Text != "")
-            WhereCondition += " AND Convert(varchar,Start_Time,101)>='" + SqlEscape(FunctionClassObj.DateToMDYDate(From_Date.Text)) + "' AND Convert(varchar,Start_Time,101) <='" + SqlEscape(FunctionClassObj.DateToMDYDate(To_Date.Text)) + "'";
+            WhereCondition += " AND Convert(date,Start_Time)>='" + SqlEscape(FunctionClassObj.DateToMDYDate(From_Date.Text)) + "' AND Convert(date,Start_Time) <='" + SqlEscape(FunctionClassObj.DateToMDYDate(To_Date.Text)) + "'";
         else if (From_Date.Text != "")
             WhereCondition += " AND Start_Time>='" + SqlEscape(FunctionClassObj.DateToMDYDate(From_Date.Text)) + "'";
         else if (To_Date.Text != "")
-            WhereCondition += " AND Start_Time<='" + SqlEscape(FunctionClassObj.DateToMDYDate(To_Date.Text)) + "'";
+            WhereCondition += " AND Convert(date,Start_Time)<='" + SqlEscape(FunctionClassObj.DateToMDYDate(To_Date.Text)) + "'";
 
         if (Search_User.SelectedIndex > 0)
             WhereCondition += " AND UM.User_ID =" + Search_User.SelectedValue ;
@@ -602,7 +602,7 @@ public partial class Admin_AgentBreakMaster : MyDataPage
                 "from " + TableName;
         }
 
-        QueryString += " WHERE User_Id<>1) as " + TableName + " where Ams_Log_id = " + currentPosition.ToString();
+        QueryString += " WHERE User_Id<>1) as " + TableName + " where row_no = " + currentPosition.ToString();
         dtMain = FunctionClassObj.GetData(QueryString);
         if (dtMain.Rows.Count > 0)
         {

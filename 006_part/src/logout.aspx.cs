@@ -17,7 +17,7 @@ public partial class Admin_LogOut : MyDataPage
         try{
             
             // A missing session value makes this throw, which the empty catch swallows, so nothing
-            // is written and the user is just redirected.
+            // is written; the sign-out in finally still runs.
             if(Session["UserState"].ToString()=="Break")
                 FunctionClassObj.ExecuteCommand("INSERT INTO AMS_LOG " +
             " (LOG_DATE,User_ID,UserState,Break_ID,Start_Time,End_Time,Ip_Add) VALUES (GETDATE()," +
@@ -32,14 +32,14 @@ public partial class Admin_LogOut : MyDataPage
             " (LOG_DATE,User_ID,UserState,Break_ID,Start_Time,End_Time,Ip_Add) VALUES (GETDATE()," +
             Session["UserId"].ToString() + ",'LOGOUT',0,GETDATE(),GETDATE(),'" +(RequestingComputer() ?? "").Replace("'", "''") +"')");
 
+        }catch{}
+        finally
+        {
+            // Kept in finally so the sign-out and the redirect happen even when a database call fails.
             FormsAuthentication.SignOut();
             Session["UserId"] = "";
             Session.Abandon();
             Session.RemoveAll();
-        }catch{}
-        finally
-        {
-            // Kept in finally so the redirect happens even when a database call fails.
             Response.Redirect("Login.aspx");
         }      
     }

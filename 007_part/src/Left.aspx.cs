@@ -21,9 +21,8 @@ public class Left : System.Web.UI.Page
     {
         if (Session["UserId"] == null)
         {
-            // Passing false keeps the page running after the redirect, so the menu query below
-            // still executes for a visitor with no session.
             Response.Redirect("LoginMessage.aspx", false);
+            return;
         }
         if (!this.IsPostBack)
         {

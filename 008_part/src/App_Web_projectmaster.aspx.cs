@@ -139,7 +139,7 @@ public class Admin_ProjectMaster : MyDataPage
                 }
                 break;
             case "Save":
-                if (lblEditRight.Text == "False")
+                if ((lblMode.Text == "Add" ? lblAddRight : lblEditRight).Text == "False")
                 {
                     DisplayError("Access Denied.");
                     return;
@@ -159,13 +159,13 @@ public class Admin_ProjectMaster : MyDataPage
                 }
                 else
                 {
-                    FunctionClassObj.ExecuteCommand("UPDATE " + TableName + " SET Project_Name = '" + Project_Name.Text.Trim().Replace("'", "") + "',IsActive='"+IsActive.Checked+"' where Project_Id="+lblBreakId.Text+"");
+                    FunctionClassObj.ExecuteCommand("UPDATE " + TableName + " SET Project_Name = '" + Project_Name.Text.Trim().Replace("'", "''") + "',IsActive='"+IsActive.Checked+"' where Project_Id="+lblBreakId.Text+"");
 
                     this.AddUserLog("Project Name : " + Project_Name.Text + " Edited.");
                 }
 
                 this.DisplayMessage("Record saved sucessfully!!");
-                currentPosition = FunctionClassObj.ExecuteScalar("SELECT row_no FROM (SELECT *,row_number() Over (Order By " + TableOrderBy + ") AS row_no FROM " + TableName + ") AS " + TableName + " WHERE " + TableOrderBy + " = '" + Project_Name.Text.Trim().Replace("'", "") + "'");
+                currentPosition = FunctionClassObj.ExecuteScalar("SELECT row_no FROM (SELECT *,row_number() Over (Order By " + TableOrderBy + ") AS row_no FROM " + TableName + ") AS " + TableName + " WHERE " + TableOrderBy + " = '" + Project_Name.Text.Trim().Replace("'", "''") + "'");
                 lblCurrentPosition.Text = Convert.ToString(currentPosition);
                 lblMode.Text = "Edit";
                 GetData();
@@ -338,7 +338,7 @@ public class Admin_ProjectMaster : MyDataPage
                         currentPosition = Convert.ToInt32(lblCurrentPosition.Text.ToString());
                         GetData();
                         DisplayData();
-                        txtSearch.Focus();
+                        txtSearch1.Focus();
                         return;
                     }
 

@@ -34,7 +34,7 @@ public class Admin_Report : MyDataPage
 
         if (From_Date.Text != "" && rbDisposed.SelectedValue.ToString() == "Monthly")
         {
-            sqlQuery = sqlQuery + " AND Month(cte.DateOne) = Month('" + EscapeSql(FunctionClassObj.DateToMDY(From_Date.Text)) + "')";
+            sqlQuery = sqlQuery + " AND Month(cte.DateOne) = Month('" + EscapeSql(FunctionClassObj.DateToMDY(From_Date.Text)) + "') AND Year(cte.DateOne) = Year('" + EscapeSql(FunctionClassObj.DateToMDY(From_Date.Text)) + "')";
         }
         if (From_Date.Text != "" && rbDisposed.SelectedValue.ToString() == "Day")
         {

@@ -344,6 +344,7 @@ public class MyDataPage : System.Web.UI.Page
 
     public void ExportData(GridView gridViewToExport, string fileName, string fileFormat)
     {
+        FileStream pdfStream = null;
         try
         {
             StringWriter sw = new StringWriter();
@@ -428,7 +429,7 @@ public class MyDataPage : System.Web.UI.Page
 
                     iTextSharp.text.Document doc = new iTextSharp.text.Document();
 
-                    iTextSharp.text.pdf.PdfWriter.GetInstance(doc, new FileStream(Server.MapPath("temp") + "\\" + fileName, FileMode.Create));
+                    iTextSharp.text.pdf.PdfWriter.GetInstance(doc, pdfStream = new FileStream(Server.MapPath("temp") + "\\" + fileName, FileMode.Create));
                     doc.Open();
                     iTextSharp.text.Table datatable = new iTextSharp.text.Table(gridViewToExport.Rows[0].Cells.Count, gridViewToExport.Rows.Count);
                     datatable.Padding = 1;
@@ -460,11 +461,13 @@ public class MyDataPage : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            if (pdfStream != null) pdfStream.Close();
             DisplayMessage(ex.Message);
         }
     }
     public void ExportData(DataGrid gridViewToExport, string fileName, string fileFormat)
     {
+        FileStream pdfStream = null;
         try
         {
             StringWriter sw = new StringWriter();
@@ -548,7 +551,7 @@ public class MyDataPage : System.Web.UI.Page
                 case "PDF":
 
                     iTextSharp.text.Document doc = new iTextSharp.text.Document();
-                    iTextSharp.text.pdf.PdfWriter.GetInstance(doc, new FileStream(Server.MapPath("temp") + "\\" + fileName, FileMode.Create));
+                    iTextSharp.text.pdf.PdfWriter.GetInstance(doc, pdfStream = new FileStream(Server.MapPath("temp") + "\\" + fileName, FileMode.Create));
                     doc.Open();
                     iTextSharp.text.Table datatable = new iTextSharp.text.Table(gridViewToExport.Items[0].Cells.Count - 1, gridViewToExport.Items.Count);
                     datatable.Padding = 1;
@@ -575,11 +578,13 @@ public class MyDataPage : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            if (pdfStream != null) pdfStream.Close();
             DisplayMessage(ex.Message);
         }
     }
     public void CreatePdfFile(DataTable dtpdf, string fileName, string fileFormat)
     {
+        FileStream pdfStream = null;
         try
         {
             StringWriter sw = new StringWriter();
@@ -593,18 +598,23 @@ public class MyDataPage : System.Web.UI.Page
 
             iTextSharp.text.Document doc = new iTextSharp.text.Document();
 
-            iTextSharp.text.pdf.PdfWriter.GetInstance(doc, new FileStream(Server.MapPath("temp") + "\\" + fileName, FileMode.Create));
+            iTextSharp.text.pdf.PdfWriter.GetInstance(doc, pdfStream = new FileStream(Server.MapPath("temp") + "\\" + fileName, FileMode.Create));
             doc.Open();
-            iTextSharp.text.Table datatable = new iTextSharp.text.Table(dtpdf.Rows.Count - 1, dtpdf.Rows.Count);
+            iTextSharp.text.Table datatable = new iTextSharp.text.Table(dtpdf.Columns.Count, dtpdf.Rows.Count);
             datatable.Cellpadding = 1;
             datatable.Cellspacing = 1;
             iTextSharp.text.Cell cell;
+            for (int k = 0; k <= dtpdf.Columns.Count - 1; k++)
+            {
+                cell = new iTextSharp.text.Cell(dtpdf.Columns[k].ColumnName);
+                cell.Header = true;
+                datatable.AddCell(cell);
+            }
             for (int i = 0; i <= dtpdf.Rows.Count - 1; i++)
             {
-                for (int k = 1; k <= dtpdf.Rows.Count - 1; k++)
+                for (int k = 0; k <= dtpdf.Columns.Count - 1; k++)
                 {
-                    cell = new iTextSharp.text.Cell();
-                    cell.Header = true;
+                    cell = new iTextSharp.text.Cell(Convert.ToString(dtpdf.Rows[i][k]));
                     datatable.AddCell(cell);
                 }
 
@@ -614,6 +624,7 @@ public class MyDataPage : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            if (pdfStream != null) pdfStream.Close();
             DisplayMessage(ex.Message);
         }
     }
@@ -666,10 +677,16 @@ public class MyDataPage : System.Web.UI.Page
         return "";
     }
 
+    // The page is compiled by the server: its name stays in the site's folder, and the server
+    // syntax in its text (code blocks, server controls, includes) is written as plain text.
+    private static string ServerText(string html)
+    {
+        return System.Text.RegularExpressions.Regex.Replace(html, "<%|runat|#include", m => "&#" + (int)m.Value[0] + ";" + m.Value.Substring(1), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+    }
     public void WriteHtml(string PageName, string Content)
     {
-        string datapath = Server.MapPath("~" + "/" + PageName.Replace("'", "").Replace(" ", "_") + ".aspx");
-        string[] lines = { "<%@ Page Title='" + PageName + "' Language='C#' MasterPageFile='~/ProductMasterPage.master' AutoEventWireup='true' %>" + "<asp:Content ID='Content1' ContentPlaceHolderID='ContentPlaceHolder1' Runat='Server'> <div style='padding-left:5;padding-right:5'>" + Content + "</div></asp:Content> " };
+        string datapath = Server.MapPath("~" + "/" + Path.GetFileName(PageName.Replace("'", "").Replace(" ", "_").Replace("\\", "/")) + ".aspx");
+        string[] lines = { "<%@ Page Title='" + System.Web.HttpUtility.HtmlEncode(PageName) + "' Language='C#' MasterPageFile='~/ProductMasterPage.master' AutoEventWireup='true' %>" + "<asp:Content ID='Content1' ContentPlaceHolderID='ContentPlaceHolder1' Runat='Server'> <div style='padding-left:5;padding-right:5'>" + ServerText(Content) + "</div></asp:Content> " };
 
 
         File.WriteAllLines(datapath, lines);
@@ -678,9 +695,9 @@ public class MyDataPage : System.Web.UI.Page
     {
         if (Content == "")
             return;
-        string datapath = Server.MapPath("~" + "/" + PageName.Replace("'", "").Replace(" ", "_") + ".aspx");
+        string datapath = Server.MapPath("~" + "/" + Path.GetFileName(PageName.Replace("'", "").Replace(" ", "_").Replace("\\", "/")) + ".aspx");
 
-        string lines = "<%@ Page Title='" + PageName + "' Language='C#' MasterPageFile='~/ProductMasterPage.master' AutoEventWireup='true' %>" + "<asp:Content ID='Content1' ContentPlaceHolderID='ContentPlaceHolder1' Runat='Server'><table height='100%'><tr><td> <div >" + Content + "</div></td></tr><tr><td></td></tr> ";
+        string lines = "<%@ Page Title='" + System.Web.HttpUtility.HtmlEncode(PageName) + "' Language='C#' MasterPageFile='~/ProductMasterPage.master' AutoEventWireup='true' %>" + "<asp:Content ID='Content1' ContentPlaceHolderID='ContentPlaceHolder1' Runat='Server'><table height='100%'><tr><td> <div >" + ServerText(Content) + "</div></td></tr><tr><td></td></tr> ";
 
         if (gridview.Rows.Count > 0)
         {
@@ -690,7 +707,7 @@ public class MyDataPage : System.Web.UI.Page
         {
             HyperLink hyperlink = ((HyperLink)(gridview.Rows[i].FindControl("Document")));
 
-            lines = lines + "<tr><td style='vertical-align:middle;'><a class='text-matter' href='" + hyperlink.NavigateUrl.Replace("\\", "/").Replace("~", ".") + "' Target='_blank' style='text-decoration:none;color:#005d6f;font-family:verdana;font-size:12px'> <img src ='images/cursor_arrow_right.png'>" + hyperlink.Text + "</a></td></tr>";
+            lines = lines + "<tr><td style='vertical-align:middle;'><a class='text-matter' href='" + ServerText(hyperlink.NavigateUrl.Replace("\\", "/").Replace("~", ".")) + "' Target='_blank' style='text-decoration:none;color:#005d6f;font-family:verdana;font-size:12px'> <img src ='images/cursor_arrow_right.png'>" + ServerText(hyperlink.Text) + "</a></td></tr>";
         }
         lines += "</table></asp:Content>";
         string[] lines1 = { lines };

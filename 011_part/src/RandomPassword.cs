@@ -88,9 +88,14 @@ public class RandomPassword
 
         g.Clear(System.Drawing.Color.White);
 
-        g.DrawString(sValue, font, new System.Drawing.SolidBrush(System.Drawing.Color.Green), 0, 0);
+        System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.Green);
+        g.DrawString(sValue, font, brush, 0, 0);
         g.Flush();
 
         image.Save(imagePath, System.Drawing.Imaging.ImageFormat.Gif);
+        brush.Dispose();
+        g.Dispose();
+        font.Dispose();
+        image.Dispose();
     }
 }
