@@ -302,6 +302,10 @@ namespace ASP {
                         break;
                 }
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                throw;
+            }
             catch (Exception ex)
             {
                 DisplayMessage(ex.Message);

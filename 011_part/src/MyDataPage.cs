@@ -459,6 +459,10 @@ public class MyDataPage : System.Web.UI.Page
 
             }
         }
+        catch (System.Threading.ThreadAbortException)
+        {
+            throw;
+        }
         catch (Exception ex)
         {
             if (pdfStream != null) pdfStream.Close();
@@ -575,6 +579,10 @@ public class MyDataPage : System.Web.UI.Page
                     return;
 
             }
+        }
+        catch (System.Threading.ThreadAbortException)
+        {
+            throw;
         }
         catch (Exception ex)
         {
