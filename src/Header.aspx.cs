@@ -21,7 +21,7 @@ public class Header : System.Web.UI.Page
     #endregion
 
     #region Variables
-    FunciotnClass functionClassObj = new FunciotnClass();
+    FunctionClass functionClassObj = new FunctionClass();
     #endregion
 
     protected void Page_Load(object sender, EventArgs e)

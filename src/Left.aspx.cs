@@ -16,7 +16,7 @@ public class Left : System.Web.UI.Page
     protected System.Web.UI.ScriptManager ScriptManager1;
     protected System.Web.UI.HtmlControls.HtmlForm form1;
 
-    FunciotnClass functionClassObj = new FunciotnClass();
+    FunctionClass functionClassObj = new FunctionClass();
     protected void Page_Load(object sender, EventArgs e)
     {
         if (Session["UserId"] == null)

@@ -13,7 +13,7 @@ public class MyDataPage : System.Web.UI.Page
 {
     public DataTable dtMain = new DataTable();
     public DataTable dtTemp = new DataTable();
-    public FunciotnClass FunctionClassObj = new FunciotnClass();
+    public FunctionClass FunctionClassObj = new FunctionClass();
     public int currentPosition = 0;
     public int rowId = 0;
     private string _BranchIds;

@@ -9,7 +9,7 @@ using System.Web.UI.WebControls;
 /// Database and conversion helpers of every page. The connection string and its provider come from
 /// web.config's "ConnectionString" entry, through DbProviderFactories.
 /// </summary>
-public class FunciotnClass
+public class FunctionClass
 {
     private static readonly ConnectionStringSettings Settings = ConfigurationManager.ConnectionStrings["ConnectionString"];
     private static readonly DbProviderFactory Factory = DbProviderFactories.GetFactory(Settings.ProviderName);
