@@ -219,20 +219,20 @@ public partial class AddLog_Admin : MyDataPage
     {
         try
         {
-            string tempval = string.Empty;
-            int j = 0;
+            string columnList = string.Empty;
+            int count = 0;
             for (int i = 0; i < (ddSearch.Items.Count); i++)
             {
                 if (ddSearch.Items[i].Value.ToString() != "--Select--")
                 {
-                    if (tempval == string.Empty)
-                        tempval = ddSearch.Items[i].Value.ToString().Substring(1);
+                    if (columnList == string.Empty)
+                        columnList = ddSearch.Items[i].Value.ToString().Substring(1);
                     else
-                        tempval = tempval + ", " + ddSearch.Items[i].Value.ToString().Substring(1);
-                    j++;
+                        columnList = columnList + ", " + ddSearch.Items[i].Value.ToString().Substring(1);
+                    count++;
                 }
             }
-            string sqlCmd = "SELECT * FROM (SELECT row_number() OVER (ORDER BY " + TableOrderBy + ") SrNo, " + tempval + " FROM " + TableName + ") " + TableName;
+            string sqlCmd = "SELECT * FROM (SELECT row_number() OVER (ORDER BY " + TableOrderBy + ") SrNo, " + columnList + " FROM " + TableName + ") " + TableName;
             if (txtSearch.Text != string.Empty && ddSearch.SelectedValue != "--Select--")
             {
                 sqlCmd += " WHERE " + ddSearch.SelectedValue.Substring(1) + "";

@@ -88,7 +88,7 @@ public partial class Admin_AgentBreakMaster : MyDataPage
     #region "MyRefresh"
     public override void MyRefresh(string command)
     {
-        string DateTime, DateTime1;     
+        string startTime, endTime;     
         switch (command)
         {
             case "Add":
@@ -166,19 +166,19 @@ public partial class Admin_AgentBreakMaster : MyDataPage
                     #endregion                                        
                     
                     //combine hrmin and datetime                
-                    DateTime = SqlEscape(FunctionClassObj.DateToMDY(Log_Time.Text.Trim())) + " " + FromHour.SelectedValue + ":" + FromMinut.SelectedValue;
-                    DateTime1 = User_State.SelectedValue == "BREAK" ? SqlEscape(FunctionClassObj.DateToMDY(Break_Off_Time.Text.Trim())) + " " + BreakHR.SelectedValue + ":" + BreakMin.SelectedValue : DateTime;                   
+                    startTime = SqlEscape(FunctionClassObj.DateToMDY(Log_Time.Text.Trim())) + " " + FromHour.SelectedValue + ":" + FromMinut.SelectedValue;
+                    endTime = User_State.SelectedValue == "BREAK" ? SqlEscape(FunctionClassObj.DateToMDY(Break_Off_Time.Text.Trim())) + " " + BreakHR.SelectedValue + ":" + BreakMin.SelectedValue : startTime;                   
 
                     #region "Save"
                     if (lblMode.Text == "Add")
                     {
-                        lblUniqueId.Text = FunctionClassObj.ExecuteScalarString("INSERT INTO " + TableName + "(User_ID,UserState,Break_ID,Log_Date,Start_Time,End_Time) VALUES('" + User_Name.SelectedValue + "','" + User_State.SelectedValue + "','" + Break_Type.SelectedValue + "','" + DateTime + "','" + DateTime + "','" + DateTime1 + "');SELECT SCOPE_IDENTITY()");
+                        lblUniqueId.Text = FunctionClassObj.ExecuteScalarString("INSERT INTO " + TableName + "(User_ID,UserState,Break_ID,Log_Date,Start_Time,End_Time) VALUES('" + User_Name.SelectedValue + "','" + User_State.SelectedValue + "','" + Break_Type.SelectedValue + "','" + startTime + "','" + startTime + "','" + endTime + "');SELECT SCOPE_IDENTITY()");
 
                         this.AddUserLog("Log : " + lblUniqueId.Text + " Added.");
                     }
                     else
                     {
-                        FunctionClassObj.ExecuteCommand("UPDATE " + TableName + " SET User_ID = '" + User_Name.SelectedValue + "',UserState='" + User_State.SelectedValue + "',Break_ID='" + Break_Type.SelectedValue + "',Log_Date='" + DateTime + "',Start_Time='" + DateTime + "',End_Time='" + DateTime1 + "' where AMS_LOG_ID=" + lblUniqueId.Text + "");                        
+                        FunctionClassObj.ExecuteCommand("UPDATE " + TableName + " SET User_ID = '" + User_Name.SelectedValue + "',UserState='" + User_State.SelectedValue + "',Break_ID='" + Break_Type.SelectedValue + "',Log_Date='" + startTime + "',Start_Time='" + startTime + "',End_Time='" + endTime + "' where AMS_LOG_ID=" + lblUniqueId.Text + "");                        
                         this.AddUserLog("Log : " + lblUniqueId.Text + " Edited.");
                     }
                     DisplayMessage("Record saved sucessfully!!");
@@ -389,20 +389,20 @@ public partial class Admin_AgentBreakMaster : MyDataPage
         try
         {
             string ColumnList = string.Empty;
-            int i2Counter = 0;
-            for (int i1Counter = 0; i1Counter < ddSearch.Items.Count; i1Counter++)
+            int count = 0;
+            for (int i = 0; i < ddSearch.Items.Count; i++)
             {
-                if (ddSearch.Items[i1Counter].Value != "--Select--")
+                if (ddSearch.Items[i].Value != "--Select--")
                 {
                     if (ColumnList == string.Empty)
                     {
-                        ColumnList = ddSearch.Items[i1Counter].Value.Substring(1);
+                        ColumnList = ddSearch.Items[i].Value.Substring(1);
                     }
                     else
                     {
-                        ColumnList = ColumnList + ", " + ddSearch.Items[i1Counter].Value.Substring(1);
+                        ColumnList = ColumnList + ", " + ddSearch.Items[i].Value.Substring(1);
                     }
-                    i2Counter = i2Counter + 1;
+                    count = count + 1;
                 }
             }
 
@@ -590,20 +590,20 @@ public partial class Admin_AgentBreakMaster : MyDataPage
 
         }
 
-        string QueryString = "SELECT * FROM (";
+        string sqlCmd = "SELECT * FROM (";
         if (!string.IsNullOrEmpty(TableQuery))
         {
-            QueryString += TableQuery;
+            sqlCmd += TableQuery;
         }
         else
         {
-            QueryString += "SELECT *,Convert(int, time_stamp) as row_id, row_number() over (order by " + TableOrderBy + ") as row_no," +
+            sqlCmd += "SELECT *,Convert(int, time_stamp) as row_id, row_number() over (order by " + TableOrderBy + ") as row_no," +
                 "Datepart(HH,Start_Time) LogHR,Datepart(minute,Start_Time) LogMin, Datepart(HH,End_Time) BRHR,Datepart(minute,End_Time) BrMin " +
                 "from " + TableName;
         }
 
-        QueryString += " WHERE User_Id<>1) as " + TableName + " where row_no = " + currentPosition.ToString();
-        dtMain = FunctionClassObj.GetData(QueryString);
+        sqlCmd += " WHERE User_Id<>1) as " + TableName + " where row_no = " + currentPosition.ToString();
+        dtMain = FunctionClassObj.GetData(sqlCmd);
         if (dtMain.Rows.Count > 0)
         {
             rowId = Convert.ToInt32(dtMain.Rows[0]["row_id"].ToString());

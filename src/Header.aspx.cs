@@ -16,7 +16,7 @@ public class Header : System.Web.UI.Page
     protected HyperLink Home;
     protected HyperLink HyperLink1;
     protected HyperLink Logout;
-    protected HyperLink ChangePassowrd;
+    protected HyperLink ChangePassword;
     protected HtmlForm form1;
     #endregion
 

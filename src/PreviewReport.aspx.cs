@@ -135,12 +135,12 @@ namespace ASP {
                            }
                        }
 
-                        dtMain.Rows[k]["LoginMinute"] = MinuteToHtMin(FunctionClassObj.StringToDecimal(dtMain.Rows[k]["LoginMinute"].ToString()));
-                        dtMain.Rows[k]["Break_Time"] = MinuteToHtMin(FunctionClassObj.StringToDecimal(dtMain.Rows[k]["Break_Time"].ToString()));
+                        dtMain.Rows[k]["LoginMinute"] = MinuteToHours(FunctionClassObj.StringToDecimal(dtMain.Rows[k]["LoginMinute"].ToString()));
+                        dtMain.Rows[k]["Break_Time"] = MinuteToHours(FunctionClassObj.StringToDecimal(dtMain.Rows[k]["Break_Time"].ToString()));
                     }
                     DataRow dr = dtMain.NewRow();
                     dr["WeekDays"] = "Total hours";
-                    dr["LoginMinute"] = MinuteToHtMin(FunctionClassObj.StringToDecimal(dtMain.Compute("SUM(LoginMinute1)", "").ToString()));
+                    dr["LoginMinute"] = MinuteToHours(FunctionClassObj.StringToDecimal(dtMain.Compute("SUM(LoginMinute1)", "").ToString()));
 
                     dtMain.Rows.Add(dr);
                     dtMain.AcceptChanges();
@@ -311,7 +311,7 @@ namespace ASP {
                 DisplayMessage(ex.Message);
             }
         }
-        private decimal MinuteToHtMin(decimal min)
+        private decimal MinuteToHours(decimal min)
         {
             if (min > 0)
             {

@@ -65,7 +65,7 @@ public class RandomPassword
 
     }
 
-    public static string GenerateRendomPassword()
+    public static string GenerateRandomPassword()
     {
 
         System.Text.StringBuilder builder = new System.Text.StringBuilder();
