@@ -212,7 +212,6 @@ public partial class AddLog_Admin : MyDataPage
     }
     protected void TabContainer1_ActiveTabChanged(object sender, EventArgs e)
     {
-        int IndexValue = TabContainer1.ActiveTabIndex;
     }
 
     public void searchRecords()
@@ -223,12 +222,12 @@ public partial class AddLog_Admin : MyDataPage
             int count = 0;
             for (int i = 0; i < (ddSearch.Items.Count); i++)
             {
-                if (ddSearch.Items[i].Value.ToString() != "--Select--")
+                if (ddSearch.Items[i].Value != "--Select--")
                 {
                     if (columnList == string.Empty)
-                        columnList = ddSearch.Items[i].Value.ToString().Substring(1);
+                        columnList = ddSearch.Items[i].Value.Substring(1);
                     else
-                        columnList = columnList + ", " + ddSearch.Items[i].Value.ToString().Substring(1);
+                        columnList = columnList + ", " + ddSearch.Items[i].Value.Substring(1);
                     count++;
                 }
             }
@@ -254,7 +253,7 @@ public partial class AddLog_Admin : MyDataPage
                 else
                     sqlCmd += Search_Opr1.SelectedValue + " '" + txtSearch.Text.Trim().Replace("'", "") + "' ";
 
-                if (ddSearch1.SelectedValue.ToString() != "--Select--")
+                if (ddSearch1.SelectedValue != "--Select--")
                 {
                     sqlCmd += RadioButtonList1.SelectedValue + " " + ddSearch1.SelectedValue.Substring(1) + "";
                     if (ddSearch1.SelectedValue.Substring(0, 1) == "n" && FunctionClassObj.IsDecimal(txtSearch1.Text.Trim()) == false)

@@ -176,7 +176,7 @@ public class MyDataPage : System.Web.UI.Page
     public virtual void DisplayMessage(string msg)
     {
         msg = msg.Replace("'", "");
-        ScriptManager.RegisterClientScriptBlock((System.Web.UI.Page)this, this.GetType(), "", "alert('" + msg + "')", true);
+        ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "", "alert('" + msg + "')", true);
     }
 
     private static string SqlText(string value)
@@ -676,8 +676,7 @@ public class MyDataPage : System.Web.UI.Page
     }
     public string ReturnDrCr(string Amount)
     {
-        decimal dAmt = new decimal(0);
-        dAmt = FunctionClassObj.StringToDecimal(Amount);
+        decimal dAmt = FunctionClassObj.StringToDecimal(Amount);
         if (dAmt > 0)
             return Convert.ToString(dAmt) + " Dr";
         if (dAmt < 0)

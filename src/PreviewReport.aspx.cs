@@ -315,7 +315,7 @@ namespace ASP {
         {
             if (min > 0)
             {
-                return Math.Round(min / Convert.ToDecimal(60), 2);
+                return Math.Round(min / 60, 2);
             }
             else
             {

@@ -42,20 +42,20 @@ public partial class Admin_Home : MyDataPage, IRequiresSessionState
 
             FunctionClassObj.BindDropDown(ref Break_Type, "SELECT BREAK_ID,BREAK_NAME FROM Agent_Break_Master ORDER BY 2");
 
-            TotalBreakTime.Text = FunctionClassObj.ExecuteScalarString("SELECT SUM(DATEDIFF(Minute,start_time,End_Time)) FROM AMS_LOG WHERE UserState='BREAK' AND CONVERT(VARCHAR,Log_Date,103)=CONVERT(VARCHAR,GETDATE(),103) AND USer_Id=" + (Session["UserId"]).ToString());
+            TotalBreakTime.Text = FunctionClassObj.ExecuteScalarString("SELECT SUM(DATEDIFF(Minute,start_time,End_Time)) FROM AMS_LOG WHERE UserState='BREAK' AND CONVERT(VARCHAR,Log_Date,103)=CONVERT(VARCHAR,GETDATE(),103) AND USer_Id=" + Session["UserId"].ToString());
 
             lblState.Text = Session["UserState"].ToString();
 
-            loginTime.Text = "Login Time :" + FunctionClassObj.ExecuteScalarString("SELECT CONVERT(VARCHAR,Min(Start_Time),108) FROM AMS_LOG WHERE UserState='Login' AND CONVERT(VARCHAR,Log_Date,103)=CONVERT(VARCHAR,GETDATE(),103) AND USer_Id=" + (Session["UserId"]).ToString());
+            loginTime.Text = "Login Time :" + FunctionClassObj.ExecuteScalarString("SELECT CONVERT(VARCHAR,Min(Start_Time),108) FROM AMS_LOG WHERE UserState='Login' AND CONVERT(VARCHAR,Log_Date,103)=CONVERT(VARCHAR,GETDATE(),103) AND USer_Id=" + Session["UserId"].ToString());
 
-            WorkingHr.Text = "Total Working Hr : " + FunctionClassObj.ExecuteScalarString("select CONVERT(VARCHAR,(DATEDIFF(MINUTE,MIN(CASE WHEN UserState='LOGIN' THEN START_TIME END) ,GETDATE())-ISNULL(SUM(CASE WHEN UserState= 'Break' THEN Datediff(MINUTE,Start_time,End_Time) ELSE 0 END),0))/60)+':'+CONVERT(VARCHAR,(DATEDIFF(MINUTE,MIN(CASE WHEN UserState='LOGIN' THEN START_TIME END) ,GETDATE())-ISNULL(SUM(CASE WHEN UserState= 'Break' THEN Datediff(MINUTE,Start_time,End_Time) ELSE 0 END),0))%60)  from AMS_LOG WHERE CONVERT(VARCHAR,Log_Date,103)=CONVERT(VARCHAR,GETDATE(),103) AND USer_Id=" + (Session["UserId"]).ToString());
+            WorkingHr.Text = "Total Working Hr : " + FunctionClassObj.ExecuteScalarString("select CONVERT(VARCHAR,(DATEDIFF(MINUTE,MIN(CASE WHEN UserState='LOGIN' THEN START_TIME END) ,GETDATE())-ISNULL(SUM(CASE WHEN UserState= 'Break' THEN Datediff(MINUTE,Start_time,End_Time) ELSE 0 END),0))/60)+':'+CONVERT(VARCHAR,(DATEDIFF(MINUTE,MIN(CASE WHEN UserState='LOGIN' THEN START_TIME END) ,GETDATE())-ISNULL(SUM(CASE WHEN UserState= 'Break' THEN Datediff(MINUTE,Start_time,End_Time) ELSE 0 END),0))%60)  from AMS_LOG WHERE CONVERT(VARCHAR,Log_Date,103)=CONVERT(VARCHAR,GETDATE(),103) AND USer_Id=" + Session["UserId"].ToString());
 
 
             if (lblState.Text == "Break")
             {
                 btnBreak.Text = "Ready";
-                BreakStartFrom.Text = FunctionClassObj.ExecuteScalarString("SELECT State_Time FROM USer_Master WHERE User_Id=" + (Session["UserId"]).ToString());
-                FunctionClassObj.SelectValue(ref Break_Type, FunctionClassObj.ExecuteScalarString("SELECT Break_Id FROM Agent_Break_Master Where Break_Name='" + SqlText(FunctionClassObj.ExecuteScalarString("SELECT User_State FROM USer_Master WHERE USER_ID='" + (Session["UserId"]).ToString() + "'")) + "'"));
+                BreakStartFrom.Text = FunctionClassObj.ExecuteScalarString("SELECT State_Time FROM USer_Master WHERE User_Id=" + Session["UserId"].ToString());
+                FunctionClassObj.SelectValue(ref Break_Type, FunctionClassObj.ExecuteScalarString("SELECT Break_Id FROM Agent_Break_Master Where Break_Name='" + SqlText(FunctionClassObj.ExecuteScalarString("SELECT User_State FROM USer_Master WHERE USER_ID='" + Session["UserId"].ToString() + "'")) + "'"));
 
             }
         }

@@ -58,7 +58,7 @@ public class Admin_ProjectMaster : MyDataPage
         TableName = "Project_Master";
         TableOrderBy = "Project_Name";
 
-        currentPosition = Convert.ToInt32(lblCurrentPosition.Text.ToString());
+        currentPosition = Convert.ToInt32(lblCurrentPosition.Text);
 
         if (!IsPostBack)
         {
@@ -77,7 +77,7 @@ public class Admin_ProjectMaster : MyDataPage
         
 
         //Button Enable Disable Condition
-        ButtonEnableDisable(lblMode.Text.ToString());
+        ButtonEnableDisable(lblMode.Text);
     }
     public override void DisplayData()
     {
@@ -86,7 +86,7 @@ public class Admin_ProjectMaster : MyDataPage
         {
             lblRowId.Text = dtMain.Rows[0]["row_id"].ToString();
             Project_Name.Text = dtMain.Rows[0]["Project_Name"].ToString();
-            IsActive.Checked = FunctionClassObj.StringToBool(dtMain.Rows[0]["IsActive"].ToString()); ;
+            IsActive.Checked = FunctionClassObj.StringToBool(dtMain.Rows[0]["IsActive"].ToString());
             lblBreakId.Text = dtMain.Rows[0]["Project_ID"].ToString();
 
         }
@@ -185,7 +185,7 @@ public class Admin_ProjectMaster : MyDataPage
                 break;
 
         }
-        ButtonEnableDisable(lblMode.Text.ToString());
+        ButtonEnableDisable(lblMode.Text);
     }
     private bool SaveCheck()
     {
@@ -312,7 +312,7 @@ public class Admin_ProjectMaster : MyDataPage
                 if (ddSearch.SelectedValue.Substring(0, 1) == "n" && !FunctionClassObj.IsDecimal(txtSearch.Text.Trim()))
                 {
                     Master.DisplayError("Search Value should be Numeric");
-                    currentPosition = Convert.ToInt32(lblCurrentPosition.Text.ToString());
+                    currentPosition = Convert.ToInt32(lblCurrentPosition.Text);
                     GetData();
                     DisplayData();
                     txtSearch.Focus();
@@ -335,7 +335,7 @@ public class Admin_ProjectMaster : MyDataPage
                     if (ddSearch1.SelectedValue.Substring(0, 1) == "n" && !FunctionClassObj.IsDecimal(txtSearch1.Text.Trim()))
                     {
                         Master.DisplayError("Search Value should be Numeric");
-                        currentPosition = Convert.ToInt32(lblCurrentPosition.Text.ToString());
+                        currentPosition = Convert.ToInt32(lblCurrentPosition.Text);
                         GetData();
                         DisplayData();
                         txtSearch1.Focus();
@@ -367,7 +367,7 @@ public class Admin_ProjectMaster : MyDataPage
                 dgvSearchGrid.DataBind();
             }
 
-            currentPosition = Convert.ToInt32(lblCurrentPosition.Text.ToString());
+            currentPosition = Convert.ToInt32(lblCurrentPosition.Text);
             GetData();
             DisplayData();
             TabContainer1.ActiveTabIndex = 1;
@@ -382,7 +382,7 @@ public class Admin_ProjectMaster : MyDataPage
         if (e.CommandName == "Edit")
         {
             lblCurrentPosition.Text = e.Item.Cells[1].Text;
-            currentPosition = Convert.ToInt32(lblCurrentPosition.Text.ToString());
+            currentPosition = Convert.ToInt32(lblCurrentPosition.Text);
             GetData();
             DisplayData();
             TabContainer1.ActiveTabIndex = 0;

@@ -32,11 +32,11 @@ public class Admin_Report : MyDataPage
     {
         string sqlQuery = "";
 
-        if (From_Date.Text != "" && rbDisposed.SelectedValue.ToString() == "Monthly")
+        if (From_Date.Text != "" && rbDisposed.SelectedValue == "Monthly")
         {
             sqlQuery = sqlQuery + " AND Month(cte.DateOne) = Month('" + EscapeSql(FunctionClassObj.DateToMDY(From_Date.Text)) + "') AND Year(cte.DateOne) = Year('" + EscapeSql(FunctionClassObj.DateToMDY(From_Date.Text)) + "')";
         }
-        if (From_Date.Text != "" && rbDisposed.SelectedValue.ToString() == "Day")
+        if (From_Date.Text != "" && rbDisposed.SelectedValue == "Day")
         {
             sqlQuery = sqlQuery + " AND cte.DateOne ='" + EscapeSql(FunctionClassObj.DateToMDY(From_Date.Text)) + "'";
         }
@@ -54,7 +54,7 @@ public class Admin_Report : MyDataPage
         // empty when no filter applies.
         Session["sqlQuery"] = sqlQuery;
 
-        ScriptManager.RegisterClientScriptBlock(this, GetType(), "", "window.open('PreviewReport.aspx?Type=" + EscapeScriptParameter(rbDisposed.SelectedValue.ToString()) + "&FromDate=" + EscapeScriptParameter(FunctionClassObj.DateToMDY(From_Date.Text)) + "')", true);
+        ScriptManager.RegisterClientScriptBlock(this, GetType(), "", "window.open('PreviewReport.aspx?Type=" + EscapeScriptParameter(rbDisposed.SelectedValue) + "&FromDate=" + EscapeScriptParameter(FunctionClassObj.DateToMDY(From_Date.Text)) + "')", true);
     }
 
     private static string ToSqlInteger(string value)
